@@ -72,10 +72,10 @@ namespace ChartDirector
                         double middle = (start + sweep / 2) * Math.PI / 180;
                         rect.Offset((float)(Math.Cos(middle) * diameter / 12), (float)(Math.Sin(middle) * diameter / 12));
                     }
-                    using (Brush brush = new SolidBrush(palette[i % palette.Length]))
-                        g.FillPie(brush, rect.X, rect.Y, rect.Width, rect.Height, start, Math.Min(sweep, 359.99f));
                     GraphicsPath sectorArea = new GraphicsPath();
                     sectorArea.AddPie(rect.X, rect.Y, rect.Width, rect.Height, start, Math.Min(sweep, 359.99f));
+                    using (Brush brush = new SolidBrush(palette[i % palette.Length]))
+                        g.FillPath(brush, sectorArea);
                     hotSpots.Add(new KeyValuePair<GraphicsPath, Hashtable>(sectorArea, attributes(i, true)));
                     start += sweep;
                 }
