@@ -23,9 +23,9 @@ namespace Disk_Monitor
         {
             InitializeComponent();
            
-            // Turned off because worker threads such as the banner rotator touch controls
-            // directly; with the check on, those accesses would throw InvalidOperationException
-            // under the debugger.
+            // Turned off for any worker thread that touches a control directly; with the check on,
+            // such an access would throw InvalidOperationException under the debugger. The banner
+            // rotator changes its picture box through Invoke.
             Control.CheckForIllegalCrossThreadCalls = false;
             Chart.setLicenseCode("<CHARTDIRECTOR_LICENSE_CODE>");
             setDoubleBuffertoControls();
@@ -137,7 +137,7 @@ namespace Disk_Monitor
                 joResponse = JObject.Parse(System.Text.Encoding.UTF8.GetString(response));
                 // Any failure, including a missing "Free_Tools_Banners" key or a network error,
                 // yields an empty array, so callers can always read Count.
-                return (JArray)joResponse["Free_Tools_Banners"];
+                return (JArray)joResponse["Free_Tools_Banners"] ?? new JArray();
             }
             catch(Exception e1) { return new JArray(); }
         }
@@ -279,7 +279,7 @@ namespace Disk_Monitor
 
                         try
                         {
-                            pictureBox_OPM.ImageLocation = OpmAdUrlList[Ad_Index];
+                            pictureBox_OPM.Invoke((MethodInvoker)delegate { pictureBox_OPM.ImageLocation = OpmAdUrlList[Ad_Index]; });
                             AdUrl = urlList[Ad_Index];
                             // Refreshing_interval is in minutes; 5 gives 5 * 60000 = 300000 ms.
                             threadInterval = AdintervalList[Ad_Index] * 60000;
@@ -295,7 +295,7 @@ namespace Disk_Monitor
                     }
                     else
                     {
-                        pictureBox_OPM.Image = global::Disk_Monitor.Properties.Resources.OpM_Ad;
+                        pictureBox_OPM.Invoke((MethodInvoker)delegate { pictureBox_OPM.Image = global::Disk_Monitor.Properties.Resources.OpM_Ad; });
                         AdUrl = "https://www.welrerel.com/network-monitoring/?utm_source=FreeTools&utm_campaign=DiskMonitorLite";
                         // With no banners the default image is shown and the list is looked at
                         // again only after 86400000 ms, that is 24 hours.
@@ -461,7 +461,7 @@ namespace Disk_Monitor
         {
             // Old labels are disposed before Clear because Clear only detaches controls and would
             // leave their handles alive.
-            foreach (Control curLabel in circlesPanel.Controls)
+            foreach (Control curLabel in new ArrayList(circlesPanel.Controls))
                 curLabel.Dispose();
 
             circlesPanel.Controls.Clear();
