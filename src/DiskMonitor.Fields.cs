@@ -11,7 +11,7 @@ namespace Disk_Monitor
     public partial class DiskMonitor
     {
         #region banner fields
-        private threadFail v;
+        private threadFail threadFailHandlers;
         private string currentDate, criteria, Os_TimeZone, os_Country, region;
         private string creatorImage, showurl, hyperlink, firstpartImageUrl, secondpartImageUrl, imageurl;
         private string Exclude_RG_List, Include_RG_List, key, CName, PId;

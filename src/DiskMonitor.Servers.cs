@@ -84,7 +84,7 @@ namespace Disk_Monitor
             catch (Exception)
             {
                 conObj.FAIL_COUNT++;
-                v();
+                threadFailHandlers();
                 return;
             }
 

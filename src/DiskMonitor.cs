@@ -34,10 +34,10 @@ namespace Disk_Monitor
         //events 
         private event threadFail threadFailEvent
         {
-            // The event has no storage of its own; handlers are kept in the backing delegate v, so
-            // raising threadFailEvent means invoking v.
-            add { v += value; }
-            remove { v -= value; }
+            // The event has no storage of its own; handlers are kept in the backing delegate
+            // threadFailHandlers, so raising threadFailEvent means invoking threadFailHandlers.
+            add { threadFailHandlers += value; }
+            remove { threadFailHandlers -= value; }
         }
 
         //timers
