@@ -43,7 +43,7 @@ namespace Disk_Monitor
             this.rightPanel = new Panel();
             this.mainPanel = new Panel();
             this.statusLabel = new Label();
-            this.panel1 = new Panel();
+            this.diskInfoPanel = new Panel();
             this.circlesPanel = new Panel();
             this.remoteDiskDetailsPanel = new Panel();
             this.diskDetailsLabel = new Label();
@@ -138,11 +138,11 @@ namespace Disk_Monitor
             this.statusLabel.Height = 22;
             this.statusLabel.TextAlign = ContentAlignment.MiddleLeft;
             this.mainPanel.Dock = DockStyle.Fill;
-            this.mainPanel.Controls.AddRange(new Control[] { this.folderSizePanel, this.remoteDiskDetailsPanel, this.panel1, this.addServerPanel, this.settingsPanel, this.hyperVPanel, this.VMWarePanel });
-            this.panel1.Dock = DockStyle.Left;
-            this.panel1.Width = 80;
-            this.panel1.AutoScroll = true;
-            this.panel1.Controls.Add(this.circlesPanel);
+            this.mainPanel.Controls.AddRange(new Control[] { this.folderSizePanel, this.remoteDiskDetailsPanel, this.diskInfoPanel, this.addServerPanel, this.settingsPanel, this.hyperVPanel, this.VMWarePanel });
+            this.diskInfoPanel.Dock = DockStyle.Left;
+            this.diskInfoPanel.Width = 80;
+            this.diskInfoPanel.AutoScroll = true;
+            this.diskInfoPanel.Controls.Add(this.circlesPanel);
             this.circlesPanel.Location = new Point(20, 15);
             this.circlesPanel.Size = new Size(40, 40);
             this.remoteDiskDetailsPanel.Dock = DockStyle.Top;
@@ -219,7 +219,7 @@ namespace Disk_Monitor
         private Panel rightPanel;
         private Panel mainPanel;
         private Label statusLabel;
-        private Panel panel1;
+        private Panel diskInfoPanel;
         private Panel circlesPanel;
         private Panel remoteDiskDetailsPanel;
         private Label diskDetailsLabel;

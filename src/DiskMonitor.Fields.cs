@@ -22,7 +22,7 @@ namespace Disk_Monitor
         private byte[] response;
         private JObject joResponse;
         private JArray Adarray;
-        private int Product_TotalAds, AdInterval, no, Ad_Index, threadInterval;
+        private int Product_TotalAds, AdInterval, imageNameStart, Ad_Index, threadInterval;
         private bool Country_present;
         private string[] Region_Array;
         private List<string> OpmAdUrlList, urlList;

@@ -191,9 +191,9 @@ namespace Disk_Monitor
                         hyperlink = creatorImage.Split('"')[1];
                         // The path is split after its last '/' so PId can be inserted as an extra
                         // segment, for example "/a/b/img.png" becomes "/a/b/" + PId + "/img.png".
-                        no = hyperlink.LastIndexOf('/') + 1;
-                        firstpartImageUrl = hyperlink.Substring(0, no);
-                        secondpartImageUrl = hyperlink.Substring(no);
+                        imageNameStart = hyperlink.LastIndexOf('/') + 1;
+                        firstpartImageUrl = hyperlink.Substring(0, imageNameStart);
+                        secondpartImageUrl = hyperlink.Substring(imageNameStart);
                         imageurl = "https://creator.evdeza.com" + firstpartImageUrl + PId + "/" + secondpartImageUrl;
 
                         /*
@@ -331,7 +331,7 @@ namespace Disk_Monitor
             fileChartViewer.Tag = true;
             folderChartViewer.Tag = true;
             currentPathPanel.Tag = true; //location panel
-            panel1.Tag = true; //diskinfo panel
+            diskInfoPanel.Tag = true; //diskinfo panel
 
             try
             {
@@ -468,7 +468,7 @@ namespace Disk_Monitor
             foreach (circleLabel curLabel in diskDataObj.DISK_CIRCLELABELS)
                 circlesPanel.Controls.Add(curLabel);
             circlesPanel.Refresh();
-            panel1.Refresh();
+            diskInfoPanel.Refresh();
         }
 
         /* To create labels at drive information panel */
@@ -614,10 +614,10 @@ namespace Disk_Monitor
                 string serverNameWithDomain = serverNamesTree.SelectedNode.Tag.ToString();
                 try
                 {
-                        diskInfoDataClass logObj = ((diskInfoClass)diskInfoObjHash[serverNameWithDomain]).DISKDATAOBJ;
+                        diskInfoDataClass diskDataObj = ((diskInfoClass)diskInfoObjHash[serverNameWithDomain]).DISKDATAOBJ;
                         // The path always ends with "\\" so the next folder name can be added
                         // directly.
-                        logObj.CURRENTPATH = logObj.CURRENTPATH + folder + "\\";
+                        diskDataObj.CURRENTPATH = diskDataObj.CURRENTPATH + folder + "\\";
 
                         if (((diskInfoClass)diskInfoObjHash[serverNameWithDomain]).STOREDFOLDERDATA.ContainsKey(((diskInfoClass)diskInfoObjHash[serverNameWithDomain]).DISKDATAOBJ.CURRENTPATH))
                         {
