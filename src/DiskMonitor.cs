@@ -134,7 +134,7 @@ namespace Disk_Monitor
                 // for every later connection.
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11| SecurityProtocolType.Tls12;
                 response = CreatorClient.UploadValues("https://creator.evdeza.com/api/json/<APP_LINK_NAME>/view/Free_Tools_Banners_Report", requestParameters);
-                joResponse = JObject.Parse(System.Text.Encoding.UTF8.GetString(response));
+                joResponse = JObject.Parse(Encoding.UTF8.GetString(response));
                 // Any failure, including a missing "Free_Tools_Banners" key or a network error,
                 // yields an empty array, so callers can always read Count.
                 return (JArray)joResponse["Free_Tools_Banners"] ?? new JArray();
@@ -335,7 +335,7 @@ namespace Disk_Monitor
 
             try
             {
-                CreatorClient.Encoding = System.Text.Encoding.UTF8;
+                CreatorClient.Encoding = Encoding.UTF8;
                 // Credentials are decrypted before OpManagerAd, which puts key, CName and PId into
                 // the request and into the image URLs.
                 key = Decrypt(Id1);
@@ -451,7 +451,7 @@ namespace Disk_Monitor
             }
             catch(Exception err)
             {
-                CustomMessage(err.Message.ToString()+"\nException in setDoubleBuffertoControls");
+                CustomMessage(err.Message+"\nException in setDoubleBuffertoControls");
             }
         }
 
@@ -550,7 +550,7 @@ namespace Disk_Monitor
                 // Disabled during handling so a second click cannot start another traversal.
                 folderChartViewer.Enabled = false;
                 string labelName = "";
-                System.Collections.Hashtable attrLine;
+                Hashtable attrLine;
 
                 attrLine = e.AttrValues;
                 labelName = attrLine["title"].ToString();
@@ -566,7 +566,7 @@ namespace Disk_Monitor
                         // Titles look like "name (size)"; the name is cut two characters before
                         // the last "(" segment, dropping the " (". A name that itself contains "("
                         // is still cut at its last "(" segment.
-                        folderName = labelName.Substring(0, labelName.IndexOf(indSplit[indSplit.Count() - 1]) - 2);
+                        folderName = labelName.Substring(0, labelName.IndexOf(indSplit[indSplit.Length - 1]) - 2);
                     }
                     else
                     {
@@ -576,7 +576,7 @@ namespace Disk_Monitor
                 else
                 {
                     string[] indSplit = labelName.Split('(');
-                    folderName = labelName.Substring(0, labelName.IndexOf(indSplit[indSplit.Count() - 1]) - 2);
+                    folderName = labelName.Substring(0, labelName.IndexOf(indSplit[indSplit.Length - 1]) - 2);
                     if (folderName.Equals("Other Folders & Files"))
                     {
                         folderName = "";
