@@ -117,7 +117,7 @@ namespace Disk_Monitor
                 requestParameters.Add("raw", "true");
                 requestParameters.Add("criteria", criteria);
             }
-            catch(Exception e1) { }
+            catch (Exception) { }
         }
         private JArray getCreatorResponse()
         {
@@ -139,7 +139,7 @@ namespace Disk_Monitor
                 // yields an empty array, so callers can always read Count.
                 return (JArray)joResponse["Free_Tools_Banners"] ?? new JArray();
             }
-            catch(Exception e1) { return new JArray(); }
+            catch (Exception) { return new JArray(); }
         }
 
         private void OpManagerAd()
@@ -230,7 +230,7 @@ namespace Disk_Monitor
                     }
                 }
             }
-            catch (Exception errMsg) { }
+            catch (Exception) { }
         }
         private void Country_Exists_Check(string Region_List)
         {
@@ -256,7 +256,7 @@ namespace Disk_Monitor
                         }
                     }
                 }
-            } catch (Exception e1) { }
+            } catch (Exception) { }
         }
 
         private void OpManagerAdRotator()
@@ -284,7 +284,7 @@ namespace Disk_Monitor
                             // Refreshing_interval is in minutes; 5 gives 5 * 60000 = 300000 ms.
                             threadInterval = AdintervalList[Ad_Index] * 60000;
                         }
-                        catch (Exception exp) { }
+                        catch (Exception) { }
                         // The index moves on even if the lookups above threw, so one bad entry is
                         // skipped instead of shown again and again.
                         Ad_Index++;
@@ -303,7 +303,7 @@ namespace Disk_Monitor
                     }
                 }
             }
-            catch (Exception e1){ }
+            catch (Exception){ }
         }
 
         #endregion
@@ -347,7 +347,7 @@ namespace Disk_Monitor
                 // held up.
                 OpMAdRotatorthread.Start();
             }
-            catch (Exception errMsg) { }
+            catch (Exception) { }
          
             // Handlers are attached here, after the charts have their Tag flags set.
             threadFailEvent += new threadFail(FailEvent);
@@ -594,7 +594,7 @@ namespace Disk_Monitor
                             // once; Abort follows in both paths.
                             localFolderFileInfoThread.Abort();
                         }
-                        catch (ThreadInterruptedException err)
+                        catch (ThreadInterruptedException)
                         {
                             localFolderFileInfoThread.Abort();
                         }
@@ -644,7 +644,7 @@ namespace Disk_Monitor
                         }
                     
                 }
-                catch (Exception err)
+                catch (Exception)
                 {
                 }
             }
