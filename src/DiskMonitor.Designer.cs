@@ -185,7 +185,7 @@ namespace Disk_Monitor
             // 
             // DiskMonitor
             // 
-            this.ClientSize = new Size(1000, 700);
+            this.ClientSize = new Size(designedWidth, designedHeight);
             this.Controls.Add(this.rightPanel);
             this.Controls.Add(this.serverListPanel);
             this.Controls.Add(this.themePanel);
